@@ -219,7 +219,7 @@ public class ads_calling : MonoBehaviour {
             ingameGUI_script = FindObjectOfType(typeof(InGameGUI)) as InGameGUI;
             if (ingameGUI_script != null)
             {
-
+                ingameGUI_script.double_the_coins();
             }
         }
             

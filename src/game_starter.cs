@@ -106,7 +106,7 @@ public class game_starter : MonoBehaviour {
 						ins_obj.SendMessage("my_spawn_id", counter_one);
 					}
 					counter_one++ ;
-					if (counter_one >= my_array_script.array_enemy_pos.Length - 1){
+					if (counter_one >= my_array_script.array_enemy_pos.Length){
 						counter_one = 0 ;
 					}
 				}else{

@@ -86,9 +86,7 @@ public class humvee_controller : MonoBehaviour {
 			return;
 		}
 		total_health-=damage_amount;
-		// Health must drop below zero: from 100, damage totalling exactly 100 leaves the vehicle
-		// alive at 0.
-		if(total_health<0 && is_destroyed==false){
+		if(total_health<=0 && is_destroyed==false){
 			is_destroyed = true;
 			GameManager.humvee_destroyed++;
 			if(destroyed_car!=null){

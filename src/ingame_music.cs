@@ -9,6 +9,9 @@ public class ingame_music : MonoBehaviour {
 	void Start () {
 		GetComponent<AudioSource>().Play();
 	}
+	void Update () {
+		GetComponent<AudioSource>().mute = GameManager1.isMusicMute;
+	}
 	/// <summary>
 	/// 1 plays clip1; any other value plays clip2.
 	/// </summary>

@@ -68,6 +68,8 @@ public class main_menu_1 : MonoBehaviour
         } else {
             isSoundMute = false;
         }
+        GameManager1.isMusicMute = isMusicMute;
+        GameManager1.isSoundMute = isSoundMute;
         
        
         // Seeds progress at one level so mission locking has a value to divide.
@@ -358,7 +360,7 @@ public void back_of_setting_pressed(){
      public void show_ads(){
  
  if(ads_obj != null){
- 
+ ads_obj.SendMessage("start_ad");
  }
  
  }
@@ -400,7 +402,7 @@ public void back_of_setting_pressed(){
 	}
 
 	public void quit(){
-	
+		Application.Quit();
 	}
 
 	public void exit_rate(){
@@ -511,6 +513,12 @@ if(ads_obj == null){
         if (!PlayerPrefs.HasKey ("rate_us_pressed")) {
             PlayerPrefs.SetInt ("rate_us_pressed", 0);        
         }       
+        // show_values.cal_stars reads 31 characters of each of the three star strings.
+        for (int i = 1; i <= 3; i++) {
+            if (!PlayerPrefs.HasKey ("stars_value" + i)) {
+                PlayerPrefs.SetString ("stars_value" + i, new string ('0', 31));
+            }
+        }
 			
 
             show_values [] all = FindObjectsOfType (typeof(show_values)) as show_values []; 
@@ -530,6 +538,14 @@ if(ads_obj == null){
     
      public void simple_back_nec(){
     nec_panel.SetActive(false);
+    }
+
+    // purchase_succeeded sends this to the menu's camera after coins are bought.
+    public void coins_increased(){
+        show_values[] all = FindObjectsOfType (typeof(show_values)) as show_values[];
+        foreach (show_values one in all) {
+            one.show ();
+        }
     }
 
 

@@ -22,6 +22,11 @@ public class play_fx : MonoBehaviour {
         }
     }
 
+    public void Click()
+    {
+        play_click_sound();
+    }
+
     public void play_random_animal_Sounds()
     {
         if (GameManager1.isSoundMute == false)
@@ -29,9 +34,8 @@ public class play_fx : MonoBehaviour {
             // The integer Range excludes its upper bound, so the index runs from 0 to Length-1.
             int random = Random.Range(0,random_Animal_sounds.Length);
             GetComponent<AudioSource>().PlayOneShot(random_Animal_sounds[random], 1f);
-            // Rescheduling happens only when unmuted, so one muted check ends the loop; unmuting
-            // later does not restart it.
-            Invoke("play_random_animal_Sounds", 2.0f);
         }
+        // Rescheduled while muted too, so the sounds come back after unmuting.
+        Invoke("play_random_animal_Sounds", 2.0f);
     }
 }

@@ -16,7 +16,7 @@ public class player_damage_controller : MonoBehaviour {
 	private Coroutine healing_routine ;
 	
 	void Start(){
-		int armour_selected = PlayerPrefs.GetInt("armour_selected") ;
+		int armour_selected = PlayerPrefs.GetInt("armour_selected", -1) ;
 		if(armour_selected != -1){
 			// Armour starts damage below zero. Armour 2 gives -140, so 240 damage is absorbed
 			// before death.

@@ -17,14 +17,30 @@ public class purchase_succeeded : MonoBehaviour {
 	void Start () {
 	}
 	public void ads_purchased_CB(){
+		PlayerPrefs.SetInt("ads_removed",1);
+		PlayerPrefs.SetInt("ads_bought",1);
+		ads_calling.ads_removed = true;
+		should_show_ads = false;
+		can_enable[] buttons = FindObjectsOfType(typeof(can_enable)) as can_enable[];
+		foreach(can_enable button in buttons){
+			button.disable_obj();
+		}
 	}
 	public void coins1PurchaseSuccessCb(){
+		add_pack_coins(0);
 	}
 	public void coins2PurchaseSuccessCb() {
+		add_pack_coins(1);
 	}
 	public void coins3PurchaseSuccessCb() {
+		add_pack_coins(2);
 	}
 	public void coins4PurchaseSuccessCb() {
+		add_pack_coins(3);
+	}
+	void add_pack_coins(int pack){
+		nec_selection packs = FindObjectOfType(typeof(nec_selection)) as nec_selection;
+		set_coins_value(packs.coins_count[pack]);
 	}
 	public void set_coins_value(int value){
 			// A missing key reads as 0, so the first purchase starts from zero.

@@ -170,12 +170,8 @@ public class store_selection : MonoBehaviour
 				}
 	}
 	
-	/// <summary>
-	/// Unlike the other buy methods, this one compares the price with the cached total_coins and
-	/// does not reread PlayerPrefs.
-	/// </summary>
 	public void buy_armour_pack(GameObject obj_clicked){
-		
+		total_coins = PlayerPrefs.GetInt ("total_coins");
 		show_values_function ();
 		purchase_meta pm = obj_clicked.GetComponent<purchase_meta> ();
 		int weapon_to_buy = 0;
