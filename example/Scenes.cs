@@ -188,7 +188,7 @@ public static class Scenes
 
     static void Level()
     {
-        GameObject lion = Enemy("lion", 2f);
+        GameObject lion = Enemy("lion", 3f);
         lion.AddComponent<UnityEngine.AI.NavMeshAgent>();
         lion.AddComponent<lion_controller>();
         lion.AddComponent<select_lion_gender>().lion_meshes = Panels("lion_mesh_", lion, 2);
