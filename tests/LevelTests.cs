@@ -77,6 +77,8 @@ public class LevelTests : GameTest
         Assert.True(int.Parse(Health) < 100);
 
         humvees[0].damage(100);
+        Host.Step();
+        Assert.True(humvees[0] == null);
         humvees[0].damage(100);
         heli.damage(60);
         heli.damage(40);
