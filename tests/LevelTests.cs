@@ -25,6 +25,14 @@ public class LevelTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(OperationMode.MODE_PLAYING, Gui.Mode);
         Assert.True(Named("gui_btns").activeSelf);
+        store in_game = Get<store>("ingamegui");
+        in_game.store_pressed();
+        Host.Step();
+        Assert.True(in_game.is_store_selected);
+        Assert.Equal(0f, Time.timeScale);
+        Get<store_selection>("in_game_store").play_btn_pressed();
+        Assert.False(in_game.is_store_selected || Named("loading_panel").activeSelf);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
