@@ -61,7 +61,7 @@ public class InGameGUI : MonoBehaviour {
 	/// Stars: 3 with 70 health or more left, 2 with 40 or more, else 1.
 	/// </summary>
 	void save_progress(){
-		int mission = main_menu_1.mission_no;
+		int mission = (GameManager.level_no - 1) / 20;
 		int n = GameManager.level_no - mission * 20 + mission * mission_sel_locking.levels_in_mission;
 		PlayerPrefs.SetInt("levels_unlocked", Mathf.Max(PlayerPrefs.GetInt("levels_unlocked"), n + 1));
 		add_level_coins();

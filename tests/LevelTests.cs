@@ -150,6 +150,20 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void Next_after_the_last_level_falls_back_to_level_one_and_saves_it_as_level_one()
+    {
+        Playing(1, 10);
+        Assert.True(Program.Play());
+        Gui.next_level_pressed();
+        Host.Step();
+        Playing(1, 10);
+        Assert.Equal(1, GameManager.level_no);
+        Assert.True(Program.Play());
+        Assert.Equal('3', PlayerPrefs.GetString("stars_value1")[1]);
+        Assert.Equal(21, PlayerPrefs.GetInt("levels_unlocked"));
+    }
+
+    [Fact]
     public void A_poorer_win_keeps_the_best_stars_and_a_loss_unlocks_nothing()
     {
         Menu();
