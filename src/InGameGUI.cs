@@ -48,6 +48,7 @@ public class InGameGUI : MonoBehaviour {
 		Mode = -1;
 		can_fire = false;
 		is_won = won;
+		PlayerPrefs.SetInt("Playing_first_time", 0);
 		if(won){
 			win_panel.SetActive(true);
 			save_progress();

@@ -70,18 +70,21 @@ public class StoreAndAdsTests : GameTest
     }
 
     [Fact]
-    public void Menu_ads_wait_for_the_release_date_and_three_levels()
+    public void Menu_ads_wait_for_the_release_date_three_levels_and_the_first_level_end()
     {
         PlayerPrefs.SetInt("levels_unlocked", 3);
-        PlayerPrefs.SetInt("Playing_first_time", 0);
-        main_menu_1 menu = Menu();
+        Advertisement.MakeReady(null);
+        // The first run's menu buttons show no ad; it ends when a level ends, win or loss.
+        Playing(0, 2);
         Assert.True(read_date.dev_release);
         Assert.Equal(1, PlayerPrefs.GetInt("dev_rel"));
+        Assert.True(Advertisement.IsReady());
+        GameObject.FindGameObjectWithTag("Player").GetComponent<player_damage_controller>().make_damage(100);
+        Assert.False(Program.Play());
+        Get<InGameGUI>("ingamegui").menu_pressed();
+        Host.Step();
         Assert.True(Named("more_games_button").activeSelf);
-        Advertisement.MakeReady(null);
-        menu.play_btn_presssed();
-        menu.mission_btn_pressed(0);
-        menu.level_btn_pressed(1);
+        Camera.main.GetComponent<main_menu_1>().setting_btn_pressed();
         Assert.False(Advertisement.IsReady());
 
         read_date.dev_release = false;
