@@ -189,7 +189,11 @@ public class store_selection : MonoBehaviour
 
 		}
 		
-		Camera.main.SendMessage("Click");
+		if (Camera.main) {
+			Camera.main.SendMessage ("play_click_sound", SendMessageOptions.DontRequireReceiver);
+		} else if (GameObject.FindGameObjectWithTag ("first_person_cam")) {
+			GameObject.FindGameObjectWithTag("first_person_cam").SendMessage("play_click_sound", SendMessageOptions.DontRequireReceiver);
+		}
 	}
 
 	public void back_pressed(){

@@ -30,6 +30,10 @@ public class LevelTests : GameTest
         Host.Step();
         Assert.True(in_game.is_store_selected);
         Assert.Equal(0f, Time.timeScale);
+        // With only a first-person camera, buying armour still opens the coin packs when short.
+        Named("Main Camera").tag = "first_person_cam";
+        Get<store_selection>("in_game_store").buy_armour_pack(Named("armour_buy"));
+        Assert.True(Named("nec_panel").activeSelf);
         Get<store_selection>("in_game_store").play_btn_pressed();
         Assert.False(in_game.is_store_selected || Named("loading_panel").activeSelf);
         Assert.Equal(1f, Time.timeScale);
