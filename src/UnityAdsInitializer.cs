@@ -14,7 +14,7 @@ public class UnityAdsInitializer : MonoBehaviour
 
     void Start()
     {
-        string gameId = androidGameId;
+        string gameId = Application.platform == RuntimePlatform.IPhonePlayer ? iosGameId : androidGameId;
 
         // Initializes only once. A later initializer skips this because isInitialized is already
         // true.

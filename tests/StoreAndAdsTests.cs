@@ -59,7 +59,9 @@ public class StoreAndAdsTests : GameTest
     [Fact]
     public void Interstitials_rotate_through_the_networks_and_show_a_ready_one()
     {
+        Application.platform = RuntimePlatform.IPhonePlayer;
         main_menu_1 menu = Menu();
+        Assert.Equal("YOUR_IOS_GAME_ID", Advertisement.gameId);
         Assert.False(Named("more_games_button").activeSelf);
         Assert.True(Named("remove_ads_button").activeSelf);
         for (int round = 0; round < 4; round++) menu.show_ads();

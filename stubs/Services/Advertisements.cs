@@ -15,8 +15,9 @@ namespace UnityEngine.Advertisements
         static HashSet<string> ready = new HashSet<string>();
         public static bool isSupported = true;
         public static bool isInitialized;
+        public static string gameId;
 
-        public static void Initialize(string gameId, bool testMode) { isInitialized = true; }
+        public static void Initialize(string gameId, bool testMode) { Advertisement.gameId = gameId; isInitialized = true; }
         public static bool IsReady() { return IsReady(DefaultPlacement); }
         public static bool IsReady(string placementId) { return ready.Contains(placementId); }
         public static void Show() { Show(DefaultPlacement, null); }
