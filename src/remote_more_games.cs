@@ -119,7 +119,7 @@ public class remote_more_games : MonoBehaviour {
 	void  MoreApps () 
 	{
 		WWW www = new WWW (serverUrl);
-		StartCoroutine (WaitForRequest (www));
+		StartCoroutine ("WaitForRequest", www);
 	}
 	
 	/// <summary>

@@ -96,7 +96,8 @@ namespace UnityEngine
     {
         public void Invoke(string method, float time) { Host.invokes.Add(new Host.Pending { owner = this, method = method, at = Time.time + time }); }
         public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine, null); }
-        public Coroutine StartCoroutine(string method) { return Host.StartCoroutine(this, (IEnumerator)Host.Call(this, method, null), method); }
+        public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
+        public Coroutine StartCoroutine(string method, object value) { return Host.StartCoroutine(this, (IEnumerator)Host.Call(this, method, value), method); }
         public void StopCoroutine(string method) { foreach (Coroutine c in Host.coroutines.Where(c => c.owner == this && c.method == method)) c.done = true; }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         public static void print(object message) { Debug.Log(message); }
