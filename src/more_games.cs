@@ -8,6 +8,7 @@ public class more_games : MonoBehaviour {
     /// Static, so the shown panel rotates across scene loads and enables.
     /// </summary>
     private static int counter = 0;
+    private bool started;
 
     void Start () {
 
@@ -19,6 +20,7 @@ public class more_games : MonoBehaviour {
         disbable_all_games_panels();
         games_panels[counter].SetActive(true);
         counter++;
+        started = true;
     }
 
     void Update () {
@@ -27,6 +29,10 @@ public class more_games : MonoBehaviour {
 
     void OnEnable () {
 
+        // The first enable comes before Start, which shows the panel itself.
+        if (!started) {
+            return;
+        }
         if (counter >= games_panels.Length) {
             counter = 0;
         }
