@@ -69,6 +69,11 @@ public class GameManager : MonoBehaviour {
 		gameObject.SendMessage("game_is_ended",is_game_status);
 	}
 	public void player_dead(){
+		// A death after the level has ended changes nothing, and a death stops the win check.
+		if(is_game_end){
+			return;
+		}
+		is_game_end = true;
 		is_game_status = false;
 		call_game_end();
 	}
