@@ -30,8 +30,8 @@ public class mission_sel_locking : MonoBehaviour {
 				mission_locked[ii].SetActive(true);
 			}
             
-            Camera.main.SendMessage ("Click");
 		}
+        Camera.main.SendMessage ("Click");
 	
 	}
 	
