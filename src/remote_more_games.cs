@@ -142,6 +142,7 @@ public class remote_more_games : MonoBehaviour {
             }
 			
 		}
+		www.Dispose();
 	}
 
     private static bool is_web_link(string value)

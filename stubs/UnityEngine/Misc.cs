@@ -121,7 +121,7 @@ namespace UnityEngine
         public static Material skybox;
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         readonly Task<string> request;
         public WWW(string url) { request = Get(url); }
@@ -137,5 +137,7 @@ namespace UnityEngine
         public bool isDone { get { return request.IsCompleted; } }
         public string text { get { return request.IsCompletedSuccessfully ? request.Result : ""; } }
         public string error { get { return request.IsFaulted ? request.Exception.GetBaseException().Message : request.IsCanceled ? "timed out" : null; } }
+        // The request's client is already released when the answer arrives; nothing else is held.
+        public void Dispose() { }
     }
 }
