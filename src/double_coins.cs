@@ -14,8 +14,7 @@ public class double_coins : MonoBehaviour {
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
             unity_ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
-            bool state = unity_ads_script.is_reward_avail();
-            if (state)
+            if (unity_ads_script.is_reward_avail())
             {
                 gameObject.SetActive(true);
             }
@@ -36,8 +35,7 @@ public class double_coins : MonoBehaviour {
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
             unity_ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
-            bool state = unity_ads_script.is_reward_avail();
-            if (state)
+            if (unity_ads_script.is_reward_avail())
             {
                 gameObject.SetActive(true);
             }

@@ -53,8 +53,6 @@ public class game_starter : MonoBehaviour {
 	void Awake(){
 		if(play_it_is){
 
-			GameManager no_use_script = Camera.main.GetComponent < GameManager >() ;
-
 			return ;
 		}
 		level_no = GameManager.level_no ;

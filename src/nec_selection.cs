@@ -139,7 +139,7 @@ public class nec_selection : MonoBehaviour {
        }
        
        for(int ii = 0 ; ii < pack_price_text_fields.Length ; ii ++){
-       pack_price_text_fields[ii].text = buy_prices[ii].ToString();
+       pack_price_text_fields[ii].text = buy_prices[ii];
         
         
        }

@@ -162,9 +162,8 @@ public class remote_more_games : MonoBehaviour {
         {
             // The int overload excludes the maximum, so number is 1, 2 or 3. For example, prefix
             // .../bsg/bsg_ with 2 gives .../bsg/bsg_2.html.
-            int number = (int)Random.Range(1, 4);
-            string full_website_name = account_string + number + ".html";
-            serverUrl = full_website_name;
+            int number = Random.Range(1, 4);
+            serverUrl = account_string + number + ".html";
             StopCoroutine("WaitForRequest");
             MoreApps();
 

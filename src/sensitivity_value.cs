@@ -16,7 +16,7 @@ public class sensitivity_value : MonoBehaviour {
 	
 	public void on_slider_change(){
 	
-		float sen_to_set = sen_slider.value* 1;
+		float sen_to_set = sen_slider.value;
 		
 		// Keeps sensitivity between 0.1 and 1; the slider's own range may be wider.
 		sen_to_set = Mathf.Clamp(sen_to_set ,.1f ,1);
@@ -39,7 +39,6 @@ public class sensitivity_value : MonoBehaviour {
 			{
 			
 			 temp = PlayerPrefs.GetFloat ("sen_value");
-             temp = temp /1;
 			}
 			sen_slider.value = temp ;
 	  }

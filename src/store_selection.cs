@@ -83,7 +83,6 @@ public class store_selection : MonoBehaviour
 	public void play_btn_pressed(){
 	
 		if (is_game_play) {
-			GameManager gm = FindObjectOfType(typeof(GameManager)) as GameManager;
 			gameObject.SetActive(false);
 			loading_panel.SetActive(true);
 			loading_panel.SendMessage("start_loading_loaded");
