@@ -194,7 +194,7 @@ public class game_starter : MonoBehaviour {
 	void start_the_game(){
 		
 		Time.timeScale = 1.0f ;
-		gui_script.Mode = 0 ;
+		gui_script.Mode = OperationMode.MODE_PLAYING ;
 
 		if(gui_btns != null){
 			gui_btns.SetActive(true)	;
