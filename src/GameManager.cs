@@ -19,9 +19,9 @@ public class GameManager : MonoBehaviour {
 	bool game_end_called;
 	// Use this for initialization
 	void Awake () {
-		enemy_spawner enemy_Object = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>();
-		max_humvee = enemy_Object.number_of_humvees[level_no];
-		max_heli = enemy_Object.number_of_helis[level_no];
+		enemy_spawner spawner = GameObject.FindGameObjectWithTag("enemy_spawner").GetComponent<enemy_spawner>();
+		max_humvee = spawner.number_of_humvees[level_no];
+		max_heli = spawner.number_of_helis[level_no];
 	}
 
 	void Start () {

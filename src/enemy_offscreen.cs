@@ -13,7 +13,7 @@ public class enemy_offscreen : MonoBehaviour {
 	/// 1 means counted on the right, -1 on the left, 0 not counted; it keeps each enemy counted at
 	/// most once.
 	/// </summary>
-	int flag_incrementer=0;
+	int counted_side=0;
 	bool need_check=true;
 	// Use this for initialization
 	void Start () {
@@ -31,7 +31,7 @@ public class enemy_offscreen : MonoBehaviour {
 	}
 	void OnBecameInvisible(){
 		// A counted enemy is not checked again, so its side stays fixed until it is seen.
-		if(flag_incrementer==0){
+		if(counted_side==0){
 		need_check = true;
 		is_got_visible = false;
 		}
@@ -40,23 +40,23 @@ public class enemy_offscreen : MonoBehaviour {
 	/// Removes the enemy's count so a destroyed enemy does not leave its arrow showing.
 	/// </summary>
 	void OnDestroy(){
-		if(flag_incrementer>0){
+		if(counted_side>0){
 			offscreen_controller.right_true_quantity--;
-			flag_incrementer=0;
-		}else if(flag_incrementer<0){
+			counted_side=0;
+		}else if(counted_side<0){
 			offscreen_controller.left_true_quantity--;
-			flag_incrementer=0;
+			counted_side=0;
 		}
 	}
 	void OnBecameVisible(){
 		is_got_visible = true;
 		need_check = false;
-		if(flag_incrementer>0){
+		if(counted_side>0){
 			offscreen_controller.right_true_quantity--;
-			flag_incrementer=0;
-		}else if(flag_incrementer<0){
+			counted_side=0;
+		}else if(counted_side<0){
 			offscreen_controller.left_true_quantity--;
-			flag_incrementer=0;
+			counted_side=0;
 		}
 	}
 	public void check_visiblity(){
@@ -66,18 +66,18 @@ public class enemy_offscreen : MonoBehaviour {
 		if(render.isVisible == true){
 			is_got_visible = true;
 		}else if(player_obj!=null){
-			Vector3 odj_dir = gameObject.transform.position - player_trans.position;
-			float number = cal_angle.AngleDir(player_trans.forward,odj_dir,player_trans.up);
-			if(number>0){
+			Vector3 enemy_dir = gameObject.transform.position - player_trans.position;
+			float side = cal_angle.AngleDir(player_trans.forward,enemy_dir,player_trans.up);
+			if(side>0){
 				offscreen_controller.right_true_quantity++;
-				flag_incrementer=1;
-			}else if(number<0){
+				counted_side=1;
+			}else if(side<0){
 				offscreen_controller.left_true_quantity++;
-				flag_incrementer =-1;
-			}else if(number == 0){
+				counted_side =-1;
+			}else if(side == 0){
 				// Dead ahead or behind counts on neither side and is treated as seen.
 				is_got_visible = true;
-				flag_incrementer=0;
+				counted_side=0;
 			}
 		}
 		

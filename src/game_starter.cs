@@ -74,9 +74,9 @@ public class game_starter : MonoBehaviour {
 		
 		if(env_array[level_no] != null){
 			
-			GameObject myobj = Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation) as GameObject ;
+			GameObject env_obj = Instantiate(env_array[level_no],env_array_pos[level_no].position,env_array_pos[level_no].rotation) as GameObject ;
 			
-			array_start_pos my_array_script = myobj.GetComponent < array_start_pos >();
+			array_start_pos my_array_script = env_obj.GetComponent < array_start_pos >();
 
 			if(my_array_script.seq_selected == array_start_pos.seq_of_enem.random){
 				gen_selected = generation_method.random ;
@@ -87,7 +87,7 @@ public class game_starter : MonoBehaviour {
 			// Each element of level_elements yields one lion. In random mode the prefab is
 			// re-rolled per element; otherwise the element value itself is the prefab index.
 			int gen_no = Random.Range(0, prefabs_enemy_objs.Length);
-			int counter_one = 0	;
+			int spawn_point = 0	;
 			foreach(int i in my_array_script.level_elements){
 				// Out-of-range elements spawn nothing and do not advance the spawn-point counter.
 				if(i >= 0 && i < prefabs_enemy_objs.Length){
@@ -98,14 +98,14 @@ public class game_starter : MonoBehaviour {
 						gen_no = i ;
 					}
 
-					GameObject ins_obj = Instantiate(prefabs_enemy_objs[gen_no], my_array_script.array_enemy_pos[counter_one].position, Quaternion.identity) as GameObject ;
+					GameObject ins_obj = Instantiate(prefabs_enemy_objs[gen_no], my_array_script.array_enemy_pos[spawn_point].position, Quaternion.identity) as GameObject ;
 					// Only lions whose element value is 0 receive their spawn-point index.
 					if(i == 0){
-						ins_obj.SendMessage("my_spawn_id", counter_one);
+						ins_obj.SendMessage("my_spawn_id", spawn_point);
 					}
-					counter_one++ ;
-					if (counter_one >= my_array_script.array_enemy_pos.Length){
-						counter_one = 0 ;
+					spawn_point++ ;
+					if (spawn_point >= my_array_script.array_enemy_pos.Length){
+						spawn_point = 0 ;
 					}
 				}else{
 					Debug.Log("see your input regarding generation of the enemies") ;

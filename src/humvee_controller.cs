@@ -28,16 +28,16 @@ public class humvee_controller : MonoBehaviour {
 		max_start_pos = start_pos_script.trasn.Length;
 		max_end_pos = end_pos_script.trasn.Length;
 		agent = gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
-		int temp_p;
+		int end_point;
 		// An id of -1 (never set) or one past the end of the end-point list falls back to a random
 		// end point.
 		if(my_pos_id==-1 || my_pos_id>=max_end_pos){
-			temp_p = Random.Range(0,max_end_pos);
+			end_point = Random.Range(0,max_end_pos);
 		}else{
-			temp_p = my_pos_id;
+			end_point = my_pos_id;
 		}
-		agent.SetDestination(end_pos_script.trasn[temp_p].position);
-		target_point = end_pos_script.trasn[temp_p].position;
+		agent.SetDestination(end_pos_script.trasn[end_point].position);
+		target_point = end_pos_script.trasn[end_point].position;
 		agent.speed = Random.Range(7.0f,9.0f);
 		is_moving = true;
 		// Whole-number Range, so the stopping distance is 5 to 14 inclusive.
@@ -52,8 +52,8 @@ public class humvee_controller : MonoBehaviour {
 			// to four frames of travel.
 			if(counter>=5){
 				counter = 0;
-				float tem_dis = Vector3.Distance(transform.position,target_point);
-				if(tem_dis <= stopping_distance){
+				float distance = Vector3.Distance(transform.position,target_point);
+				if(distance <= stopping_distance){
 					agent.Stop();
 					is_moving = false;
 					if(weapon!=null){

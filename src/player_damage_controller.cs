@@ -78,8 +78,8 @@ public class player_damage_controller : MonoBehaviour {
 			if(overall_damage >= 100f){
 				is_player_dead = true;
 				if(GameObject.FindGameObjectWithTag("ingamegui") != null){
-					GameObject gui_script = GameObject.FindGameObjectWithTag("ingamegui");
-					gui_script.SendMessage("player_dead");
+					GameObject gui = GameObject.FindGameObjectWithTag("ingamegui");
+					gui.SendMessage("player_dead");
 				}
 				Camera.main.SendMessage("play_player_killed_sound", SendMessageOptions.DontRequireReceiver);
 			}

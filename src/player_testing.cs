@@ -13,14 +13,14 @@ public class player_testing : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		GameObject[] all_enemy_soldiers = GameObject.FindGameObjectsWithTag("enemy");
-		foreach(GameObject _enemy in all_enemy_soldiers){
-			Vector3 odj_dir = _enemy.transform.position - transform.position;
-			float number = cal_angle.AngleDir(transform.forward,odj_dir,transform.up);
-			if(number>0){
+		foreach(GameObject enemy in all_enemy_soldiers){
+			Vector3 enemy_dir = enemy.transform.position - transform.position;
+			float side = cal_angle.AngleDir(transform.forward,enemy_dir,transform.up);
+			if(side>0){
 				print("enemy is in right dorection");
-			}else if(number<0){
+			}else if(side<0){
 				print("enemy is in left diretion");
-			}else if(number == 0){
+			}else if(side == 0){
 				print("enemy is stright to me");
 			}
 		}
