@@ -23,7 +23,7 @@ public class ads_calling : MonoBehaviour {
     string[] selected_formation;
     int max_formations = 3;
     string debugging_text = string.Empty;
-    GameObject is_double_coins;
+    GameObject reward_requester;
     int start_ad_formation_counter = 0;
     int ad_counter = 0;
 
@@ -190,10 +190,10 @@ public class ads_calling : MonoBehaviour {
         return state;
     }
 
-   public void show_reward(GameObject temp)
+   public void show_reward(GameObject requester)
     {
         // Kept so that ad_the_reward can check the tag of the object that asked for the reward.
-        is_double_coins = temp;
+        reward_requester = requester;
         if (CB_script.is_reward_avail())
         {
             CB_script.show_CB_reward_video();
@@ -211,10 +211,10 @@ public class ads_calling : MonoBehaviour {
    public void ad_the_reward()
     {
         // Nothing is rewarded unless a reward was requested through show_reward.
-        if (is_double_coins == null)
+        if (reward_requester == null)
             return;
 
-        if (is_double_coins.tag == "double_coins")
+        if (reward_requester.tag == "double_coins")
         {
             ingameGUI_script = FindObjectOfType(typeof(InGameGUI)) as InGameGUI;
             if (ingameGUI_script != null)
@@ -228,13 +228,13 @@ public class ads_calling : MonoBehaviour {
     }
 
 
-    int debig_rotae_ad;
+    int debug_rotate_index;
     public void debug_rotate_ad()
     {
-        gameObject.SendMessage(formation_1[debig_rotae_ad]);
-        debig_rotae_ad += 1;
-        if (debig_rotae_ad > 3)
-            debig_rotae_ad = 0;
+        gameObject.SendMessage(formation_1[debug_rotate_index]);
+        debug_rotate_index += 1;
+        if (debug_rotate_index > 3)
+            debug_rotate_index = 0;
 
     }
 }

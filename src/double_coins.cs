@@ -5,16 +5,16 @@ using UnityEngine;
 /// </summary>
 public class double_coins : MonoBehaviour {
 
-    ads_calling unity_ads_script;
+    ads_calling ads_script;
 
     void Start()
     {
-        unity_ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
+        ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
         // In the editor and on other platforms the button keeps its scene state.
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            unity_ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
-            if (unity_ads_script.is_reward_avail())
+            ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
+            if (ads_script.is_reward_avail())
             {
                 gameObject.SetActive(true);
             }
@@ -34,8 +34,8 @@ public class double_coins : MonoBehaviour {
     {
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            unity_ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
-            if (unity_ads_script.is_reward_avail())
+            ads_script = FindObjectOfType(typeof(ads_calling)) as ads_calling;
+            if (ads_script.is_reward_avail())
             {
                 gameObject.SetActive(true);
             }
@@ -48,7 +48,7 @@ public class double_coins : MonoBehaviour {
 
     public void double_coins_pressed()
     {
-        unity_ads_script.show_reward(gameObject);
+        ads_script.show_reward(gameObject);
         // Hidden after one press so the same reward cannot be requested twice.
         // check_again_for_ad_avail can show it again.
         gameObject.SetActive(false) ;

@@ -26,12 +26,12 @@ public class game_data : Singleton<game_data> {
 	/// initial 1.
 	/// </summary>
 	public int get_ist_weapon_no(){
-		int weapon_to_buy = 1;
+		int weapon_no = 1;
 		if (!PlayerPrefs.HasKey ("weapon_sel_1")) {
 						PlayerPrefs.SetInt ("weapon_sel_1", 0);		
 			}
-		weapon_to_buy = PlayerPrefs.GetInt ("weapon_sel_1");
-		return weapon_to_buy;
+		weapon_no = PlayerPrefs.GetInt ("weapon_sel_1");
+		return weapon_no;
 	}
 	
 	public void set_ist_weapon_no(int weapon_number){

@@ -221,7 +221,7 @@ public void setting_btn_pressed(){
 	  }  
 	               
 //-------------------------
-public void mission_btn_pressed(int mission_no1){
+public void mission_btn_pressed(int mission_pressed){
         banner_obj.SetActive(true);
          banner_obj.SendMessage("screen_change" , SendMessageOptions.RequireReceiver);
          
@@ -231,7 +231,7 @@ public void mission_btn_pressed(int mission_no1){
           }
          
         // Kept static so later code can read the chosen mission after this scene changes.
-        mission_no = mission_no1;
+        mission_no = mission_pressed;
         mission_selection_panel.SetActive (false);
         level_selection_panel.SetActive(true);
        Camera.main.SendMessage ("Click");
@@ -428,15 +428,15 @@ public void back_of_setting_pressed(){
 	/// 1 hides the question, saves yes and shows the rate popup; 0 hides it and saves no; other
 	/// values do nothing.
 	/// </summary>
-	public void yes_or_no(int temp){
+	public void yes_or_no(int answer){
 
-		if(temp ==1){
+		if(answer ==1){
 
 			want_to_rate.SetActive(false);
 			PlayerPrefs.SetInt("yes_no_rate_us" , 1);
 			show_pop_up();
 			
-		}else if(temp ==0){
+		}else if(answer ==0){
 			
 			
 			want_to_rate.SetActive(false);

@@ -13,13 +13,13 @@ public class mission_sel_locking : MonoBehaviour {
         levels_unlocked = PlayerPrefs.GetInt ("levels_unlocked");
 
         // Whole missions completed so far: 25 levels over 10 per mission gives 2.
-        int temp12 = levels_unlocked / levels_in_mission;
+        int missions_completed = levels_unlocked / levels_in_mission;
 
 		// Exactly two missions; both arrays need at least two entries.
 		for(int ii = 0 ; ii < 2 ; ii ++){
 
             // Mission ii is open when ii is at or below that count, so mission 0 is always open.
-            if(ii <= temp12){
+            if(ii <= missions_completed){
 
 				mission_unlocked[ii].SetActive(true);
 				mission_locked[ii].SetActive(false);

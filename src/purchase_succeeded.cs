@@ -59,8 +59,8 @@ public class purchase_succeeded : MonoBehaviour {
 					break;
 				case 1:
 					if(GameObject.FindGameObjectWithTag("ingamegui")!=null){
-						GameObject tem_obj = GameObject.FindGameObjectWithTag("ingamegui");
-						tem_obj.SendMessage("coins_increased");
+						GameObject gui_obj = GameObject.FindGameObjectWithTag("ingamegui");
+						gui_obj.SendMessage("coins_increased");
 					}
 					break;
 			}

@@ -30,16 +30,16 @@ public class sensitivity_value : MonoBehaviour {
 	  
 	  
 	  public void set_value(){
-	  float temp ;
+	  float sen ;
 			if(!PlayerPrefs.HasKey ("sen_value")){
 				
 				PlayerPrefs.SetFloat ("sen_value" , .5f);
-				temp = .5f;
+				sen = .5f;
 			}else
 			{
 			
-			 temp = PlayerPrefs.GetFloat ("sen_value");
+			 sen = PlayerPrefs.GetFloat ("sen_value");
 			}
-			sen_slider.value = temp ;
+			sen_slider.value = sen ;
 	  }
 }

@@ -15,7 +15,7 @@ public class show_values : MonoBehaviour {
 	private int medic ;
 	private int airstrike ;
 	public Text text;
-	private int total_str;
+	private int total_stars;
 
 	/// <summary>
 	/// Refreshes on Awake, Start and every enable so the label follows pref changes made while
@@ -52,7 +52,7 @@ public class show_values : MonoBehaviour {
 			
 			cal_stars();
 
-            text.text = total_str.ToString ();
+            text.text = total_stars.ToString ();
 		} else {
 			Debug.Log ("select your type");
 		}
@@ -63,7 +63,7 @@ public class show_values : MonoBehaviour {
     /// </summary>
     public void cal_stars(){
 
-		int str = 30;
+		int levels_per_string = 30;
 		int tstars =0;
 		
 		
@@ -71,42 +71,42 @@ public class show_values : MonoBehaviour {
 		   // Index 0 is skipped; each string needs at least 31 characters or the loop throws.
 		   string levels_play_stars = PlayerPrefs.GetString ("stars_value1");
             
-            for(int fff = 1 ; fff <= str ; fff ++){
+            for(int level = 1 ; level <= levels_per_string ; level ++){
             
                 
-                char temp = levels_play_stars[fff];
+                char star_digit = levels_play_stars[level];
 			// A non-digit gives -1 from GetNumericValue, which lowers the total.
-			int temp1 = (int)char.GetNumericValue (temp);
-           tstars += temp1 ;
+			int level_stars = (int)char.GetNumericValue (star_digit);
+           tstars += level_stars ;
             
                 
             }
 
          levels_play_stars = PlayerPrefs.GetString ("stars_value2");
             
-            for(int fff = 1 ; fff <= str ; fff ++){
+            for(int level = 1 ; level <= levels_per_string ; level ++){
             
                 
-                char temp = levels_play_stars[fff];
-			int temp1 = (int)char.GetNumericValue (temp);
-           tstars += temp1 ;
+                char star_digit = levels_play_stars[level];
+			int level_stars = (int)char.GetNumericValue (star_digit);
+           tstars += level_stars ;
             
                 
             }
             
          levels_play_stars = PlayerPrefs.GetString ("stars_value3");
             
-            for(int fff = 1 ; fff <= str ; fff ++){
+            for(int level = 1 ; level <= levels_per_string ; level ++){
             
                 
-                char temp = levels_play_stars[fff];
-			int temp1 = (int)char.GetNumericValue (temp);
-           tstars += temp1 ;
+                char star_digit = levels_play_stars[level];
+			int level_stars = (int)char.GetNumericValue (star_digit);
+           tstars += level_stars ;
             
                 
             }
             
-            total_str = tstars;
+            total_stars = tstars;
 
     }
 }

@@ -111,9 +111,9 @@ public class store_selection : MonoBehaviour
 	/// </summary>
 	public void buy_medic_pack(GameObject obj_clicked){
 		total_coins = PlayerPrefs.GetInt ("total_coins");
-		purchase_meta pm = obj_clicked.GetComponent<purchase_meta> ();
-		int items_to_buy = pm.number_of_items;
-		int req_coins = pm.price;
+		purchase_meta meta = obj_clicked.GetComponent<purchase_meta> ();
+		int items_to_buy = meta.number_of_items;
+		int req_coins = meta.price;
 		
 		if (total_coins >= req_coins) {
 			total_coins = total_coins - req_coins;
@@ -142,9 +142,9 @@ public class store_selection : MonoBehaviour
 	
 	public void buy_air_strike_pack(GameObject obj_clicked){
 		total_coins = PlayerPrefs.GetInt ("total_coins");
-		purchase_meta pm = obj_clicked.GetComponent<purchase_meta> ();
-		int items_to_buy = pm.number_of_items;
-		int req_coins = pm.price;
+		purchase_meta meta = obj_clicked.GetComponent<purchase_meta> ();
+		int items_to_buy = meta.number_of_items;
+		int req_coins = meta.price;
 		
 		if (total_coins >= req_coins) {
 			total_coins = total_coins - req_coins;
@@ -172,14 +172,14 @@ public class store_selection : MonoBehaviour
 	public void buy_armour_pack(GameObject obj_clicked){
 		total_coins = PlayerPrefs.GetInt ("total_coins");
 		show_values_function ();
-		purchase_meta pm = obj_clicked.GetComponent<purchase_meta> ();
-		int weapon_to_buy = 0;
-		int req_coins = pm.price;
+		purchase_meta meta = obj_clicked.GetComponent<purchase_meta> ();
+		int armour_to_buy = 0;
+		int req_coins = meta.price;
 		
 		if (total_coins >= req_coins) {
 			total_coins = total_coins -req_coins;
 			PlayerPrefs.SetInt("total_coins",total_coins);
-			PlayerPrefs.SetInt("armour_selected",weapon_to_buy);
+			PlayerPrefs.SetInt("armour_selected",armour_to_buy);
 			PlayerPrefs.SetInt("armour_equipped",1);
 			get_count_of_items();
 		} else {
@@ -233,8 +233,8 @@ public class store_selection : MonoBehaviour
 		}
 
 		if (is_game_play) {
-			store_item_controller sic = FindObjectOfType(typeof(store_item_controller)) as store_item_controller;
-			sic.calculate_variable_values();
+			store_item_controller item_controller = FindObjectOfType(typeof(store_item_controller)) as store_item_controller;
+			item_controller.calculate_variable_values();
 			
 		}
 
@@ -295,8 +295,8 @@ public class store_selection : MonoBehaviour
 	/// <summary>
 	/// Same as button_item_clicked, but the chosen index is also kept in panel_to_activate.
 	/// </summary>
-	public void open_store_panel_no(int temp){
-		panel_to_activate = temp;
+	public void open_store_panel_no(int no){
+		panel_to_activate = no;
 
 		
 		foreach(GameObject t in store_item){
