@@ -144,8 +144,8 @@ public class main_menu_1 : MonoBehaviour
         
         // Hides the menu animations once the player leaves the main screen.
         if(anim.Length > 0){
-        foreach(GameObject temp in anim){
-            temp.SetActive(false);
+        foreach(GameObject one in anim){
+            one.SetActive(false);
         
         }
         }
@@ -174,8 +174,8 @@ public void setting_btn_pressed(){
  	Camera.main.SendMessage ("Click");
  	
  	if(anim.Length > 0){
-        foreach(GameObject temp in anim){
-            temp.SetActive(false);
+        foreach(GameObject one in anim){
+            one.SetActive(false);
         
         }
         }
